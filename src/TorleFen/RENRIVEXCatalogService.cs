@@ -607,8 +607,7 @@ namespace TorleFen
 
                             if (!GetItemsBySourceCodeHelper.IsURL(item.thumbnailImage))
                             {
-                                // This call passes itemDetailImage, not thumbnailImage.
-                                outputThumbInfo = GetItemsBySourceCodeHelper.ParseOutImageSpecs(item.itemDetailImage, imageDimensions, "Thumbnail");
+                                outputThumbInfo = GetItemsBySourceCodeHelper.ParseOutImageSpecs(item.thumbnailImage, imageDimensions, "Thumbnail");
                                 thumbNailImage = imageURL + outputThumbInfo;
                             }
                             else
