@@ -737,11 +737,11 @@ namespace TorleFen
                                                 itemFeedAttribute.itemFeedFeeInformation.Add(itemFeedFeeInfo);
                                             }
 
-                                            // This check runs for every fee, including those left
+                                            // This check runs for every fee with a code, including those left
                                             // out above. When several fees match, the last one
                                             // wins. A null alternateValue gives 0, and any other
                                             // non-numeric text makes float.Parse throw.
-                                            if (overrideDeliveredSell && feeInfo.billableComponentCode.ToUpper() == deliveredSellBillableCompCode)
+                                            if (overrideDeliveredSell && feeInfo.billableComponentCode != null && feeInfo.billableComponentCode.ToUpper() == deliveredSellBillableCompCode)
                                             {
                                                  itemFeedAttribute.deliveredSellAmount = float.Parse(feeInfo.alternateValue ?? "0");
                                             }
@@ -766,11 +766,11 @@ namespace TorleFen
                                     itemFeedAttribute.onhandStatus = attribute.onhandStatus;
 
                                     // The override applies only when it is enabled and the on-hand
-                                    // status is "DROPSHIP" in any case. The two status overrides
+                                    // status is "DROPSHIP" in any case; a null status is left alone. The two status overrides
                                     // apply only when they are configured. For example, with
                                     // DropShipQty 25, an on-hand quantity of "0" becomes 25, while
                                     // "5" or an unparsable value is left alone.
-                                    if (overrideDropShipQty && attribute.onhandStatus.ToUpper() == "DROPSHIP")
+                                    if (overrideDropShipQty && attribute.onhandStatus != null && attribute.onhandStatus.ToUpper() == "DROPSHIP")
                                     {
                                         if (!string.IsNullOrWhiteSpace(overrideDropShipItemStatus))
                                             itemFeedAttribute.itemStatus = overrideDropShipItemStatus;
@@ -999,18 +999,18 @@ namespace TorleFen
                         {
                             foreach (KeyValuePair<string, string> parameter in parameters)
                             {
-                                // Each parameter key is replaced wherever it appears, and the
+                                // Each parameter key is replaced where it stands in braces, and the
                                 // remaining braces are then removed. For example,
                                 // "{RequiredFieldName} is missing" with RequiredFieldName set to
                                 // SourceCode gives "SourceCode is missing". Braces are removed
                                 // only when parameters are supplied.
-                                detailedMessage = detailedMessage.Replace(string.Format("{0}", parameter.Key),
+                                detailedMessage = detailedMessage.Replace(string.Format("{{{0}}}", parameter.Key),
                                                                           parameter.Value);
-
-                                detailedMessage = detailedMessage.Replace("{", "");
-
-                                detailedMessage = detailedMessage.Replace("}", "");
                             }
+
+                            detailedMessage = detailedMessage.Replace("{", "");
+
+                            detailedMessage = detailedMessage.Replace("}", "");
                         }
                         status.DetailedMessage.Add(detailedMessage);
                     }

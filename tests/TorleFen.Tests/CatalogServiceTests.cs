@@ -122,17 +122,20 @@ namespace TorleFen.Tests
         [Fact]
         public void ApplicationDataOverridesTheFeed()
         {
-            CatalogSourceItemSearchResult result;
+            CatalogSourceItemSearchResult result, withoutCodeOrStatus;
+            var overrides = new Dictionary<string, string>
+            {
+                { "OverrideDropShipQty", "true" }, { "DropShipQty", "25" },
+                { "OverrideDropShipItemStatus", "D" }, { "OverrideDropShipOnHandStatus", "ONORDER" },
+                { "OverrideRedemptionFee", "true" }, { "RedemptionFeeBillableCompCode", "RDMFEE" },
+                { "OverrideDeliveredSell", "true" }, { "DeliveredSellBillableCompCode", "DLVSELL" },
+                { "ThumbnailImageWidth", "64" }, { "ThumbnailImageHeight", "48" }
+            };
             using (OpenItemService())
             {
-                result = Call(new CatalogSourceItemSearchOptions { sourceCode = "RENCAT1" }, new Dictionary<string, string>
-                {
-                    { "OverrideDropShipQty", "true" }, { "DropShipQty", "25" },
-                    { "OverrideDropShipItemStatus", "D" }, { "OverrideDropShipOnHandStatus", "ONORDER" },
-                    { "OverrideRedemptionFee", "true" }, { "RedemptionFeeBillableCompCode", "RDMFEE" },
-                    { "OverrideDeliveredSell", "true" }, { "DeliveredSellBillableCompCode", "DLVSELL" },
-                    { "ThumbnailImageWidth", "64" }, { "ThumbnailImageHeight", "48" }
-                });
+                result = Call(new CatalogSourceItemSearchOptions { sourceCode = "RENCAT1" }, overrides);
+                // RENCAT2's C2-300 has a fee with no billable component code and no on-hand status.
+                withoutCodeOrStatus = Call(new CatalogSourceItemSearchOptions { sourceCode = "RENCAT2" }, overrides);
             }
 
             var items = Assert.Single(result.catalogFeed).itemFeed;
@@ -148,6 +151,21 @@ namespace TorleFen.Tests
             Assert.Equal(new[] { "DLVSELL", "GIFTWRAP" }, lamp.itemFeedFeeInformation.Select(fee => fee.billableComponentCode));
             Assert.Equal(59.95f, lamp.deliveredSellAmount);
             Assert.Equal("item=lamp_thumb&width=64&height=48", items[0].thumbNailImage);
+
+            Assert.Equal(0, withoutCodeOrStatus.status.StatusCode);
+            var chair = Assert.Single(withoutCodeOrStatus.catalogFeed).itemFeed[1].itemFeedAttribute[0];
+            Assert.Null(chair.onhandStatus);
+            Assert.Equal(3, chair.onHandQuantity);
+        }
+
+        [Fact]
+        public void ErrorDetailReplacesOnlyTheKeysInBraces()
+        {
+            var helper = new TorleFen.Utilities.GetItemsBySourceCodeHelper();
+
+            helper.AppendError("400|Item {id} is invalid|Bad", new Dictionary<string, string> { { "id", "7" } });
+
+            Assert.Equal("Item 7 is invalid", Assert.Single(helper.Response.status.DetailedMessage));
         }
 
         [Fact]

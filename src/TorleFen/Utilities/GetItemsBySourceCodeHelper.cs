@@ -66,14 +66,14 @@ namespace TorleFen.Utilities
                 Response.status.StatusCode = int.TryParse(msgBuilderArray[0], out statusCode) ? statusCode : 0;
                 content = msgBuilderArray[1];
 
-                // Keys are matched literally, so "{id}" needs the key "id". Braces are stripped
-                // only inside this loop, so with no parameters they stay in the text.
+                // Keys are matched with their braces, so "{id}" needs the key "id" and a bare "id"
+                // elsewhere in the text stays. Braces left over are stripped after the loop.
                 foreach (KeyValuePair<string, string> pair in parameters)
                 {
-                    content = content.Replace(string.Format("{0}", pair.Key), pair.Value);
-                    content = content.Replace("{", "");
-                    content = content.Replace("}", "");
+                    content = content.Replace(string.Format("{{{0}}}", pair.Key), pair.Value);
                 }
+                content = content.Replace("{", "");
+                content = content.Replace("}", "");
 
                 Response.status.DetailedMessage = new Collection<string>();
                 Response.status.DetailedMessage.Add(content);
