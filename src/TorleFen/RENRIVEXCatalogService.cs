@@ -328,8 +328,8 @@ namespace TorleFen
             try
             {
                 // If creating the client throws, the error is logged and false is returned.
-                // ProcessCatalogRequest then returns an empty result that has no catalog feed and
-                // no status set.
+                // ProcessCatalogRequest then raises it, and the public overload turns it into a
+                // PROCESS_FAILURE status.
                 client = new ItemServiceClient();
                 
                 status = true;
@@ -478,12 +478,24 @@ namespace TorleFen
                         throw new Exception("External response is null.");
                     }
                 }
+                else
+                {
+                    throw new Exception("The item service client could not be created.");
+                }
             }
             catch (Exception ex)
             {
                 EventServiceHelper.MakeLogEntry("ProcessCatalogRequest", providerEvent, AppDomain.CurrentDomain.FriendlyName,
                                          ex, Severity.ERROR);
                 throw;
+            }
+            finally
+            {
+                // The client is released on every path. A faulted channel can only be aborted.
+                if (client != null)
+                {
+                    if (client.State == System.ServiceModel.CommunicationState.Faulted) client.Abort(); else client.Close();
+                }
             }
             return getItemsBySourceResponse;
         }
