@@ -547,11 +547,11 @@ namespace TorleFen
                             itemFeed.countryOfOrigin = item.countryOfOrigin;
                             itemFeed.customizationRequiredFlag = item.customizationRequiredFlag;
 
-                            float estimatedValue;
+                            float estimatedShipping;
                             // The supplier sends prices and shipping amounts as text. A value that
                             // does not parse as a float becomes null rather than 0. For example
                             // "12.50" gives 12.5, and "" or "N/A" gives null.
-                            itemFeed.estimatedShipping = (float.TryParse(item.estimatedShipping, out estimatedValue)) ? estimatedValue : new float?();
+                            itemFeed.estimatedShipping = (float.TryParse(item.estimatedShipping, out estimatedShipping)) ? estimatedShipping : new float?();
 
                             itemFeed.estimatedShippingDays = item.estimatedShippingDays;
                             itemFeed.modelNumber = item.modelNumber;
@@ -586,8 +586,8 @@ namespace TorleFen
                             float realisticRetail;
                             itemFeed.realisticRetail = (float.TryParse(item.realisticRetail, out realisticRetail)) ? realisticRetail : new float?();
 
-                            float recommendedRetail;
-                            itemFeed.recommendedSell = (float.TryParse(item.recommendedSell, out recommendedRetail)) ? recommendedRetail : new float?();
+                            float recommendedSell;
+                            itemFeed.recommendedSell = (float.TryParse(item.recommendedSell, out recommendedSell)) ? recommendedSell : new float?();
 
                             itemFeed.rushDeliveryFlag = item.twoDayDelivery;
                             itemFeed.stockExpectedDate = null;
@@ -690,10 +690,10 @@ namespace TorleFen
 
                                             itemFeedAttributeAbbreviation.description = abbr.description;
 
-                                            int outInt;
+                                            int sequence;
                                             // An abbreviation with a non-numeric sequence gets a
                                             // null sequence but is still added.
-                                            itemFeedAttributeAbbreviation.sequence = (int.TryParse(abbr.sequence, out outInt)) ? outInt : new int?();
+                                            itemFeedAttributeAbbreviation.sequence = (int.TryParse(abbr.sequence, out sequence)) ? sequence : new int?();
 
                                             itemFeedAttribute.itemFeedAttributeAbbreviation.Add(itemFeedAttributeAbbreviation);
                                         }
