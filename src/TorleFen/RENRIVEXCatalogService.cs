@@ -166,7 +166,7 @@ namespace TorleFen
                     // This relies on the failing validation step having put at least one detailed
                     // message into the response status.
                     EventServiceHelper.MakeLogEntry("Validation Failed", iEvent, AppDomain.CurrentDomain.FriendlyName,
-                                          response.status.DetailedMessage[0].ToString(), Severity.INFO);
+                                          response.status.DetailedMessage[0], Severity.INFO);
                 }
             }
             catch (Exception e)
@@ -593,10 +593,6 @@ namespace TorleFen
                             itemFeed.stockExpectedDate = null;
                             itemFeed.subBrand = item.subBrand;
 
-                            var outputImageInfo = "";
-
-                            var outputThumbInfo = "";
-
                             var productDetailImage = "";
 
                             var thumbNailImage = "";
@@ -607,8 +603,7 @@ namespace TorleFen
                             // through unchanged.
                             if (!GetItemsBySourceCodeHelper.IsURL(item.itemDetailImage))
                             {
-                                outputImageInfo = GetItemsBySourceCodeHelper.ParseOutImageSpecs(item.itemDetailImage, imageDimensions, "ProductDetail");
-                                productDetailImage = imageURL + outputImageInfo;
+                                productDetailImage = imageURL + GetItemsBySourceCodeHelper.ParseOutImageSpecs(item.itemDetailImage, imageDimensions, "ProductDetail");
                             }
                             else
                             {
@@ -619,8 +614,7 @@ namespace TorleFen
 
                             if (!GetItemsBySourceCodeHelper.IsURL(item.thumbnailImage))
                             {
-                                outputThumbInfo = GetItemsBySourceCodeHelper.ParseOutImageSpecs(item.thumbnailImage, imageDimensions, "Thumbnail");
-                                thumbNailImage = imageURL + outputThumbInfo;
+                                thumbNailImage = imageURL + GetItemsBySourceCodeHelper.ParseOutImageSpecs(item.thumbnailImage, imageDimensions, "Thumbnail");
                             }
                             else
                             {
@@ -886,9 +880,7 @@ namespace TorleFen
                 // processed.
                 providerEvent = InitializeEvent(targetSystemName + "." + operationName, marsEvent.ClientName, parentEvent);
 
-                var mmsEvent = providerEvent as MMSEvent;
-
-                EventServiceHelper.CreateEvent(mmsEvent);
+                EventServiceHelper.CreateEvent(providerEvent as MMSEvent);
 
                 return;
 
@@ -959,11 +951,9 @@ namespace TorleFen
                 if (!(extResponse == null || extResponse.errorCode == null)) providerEvent.StatusCode = extResponse.errorCode;
 
 
-                var mmsEvent = providerEvent as MMSEvent;
-
                 // The event is sent a second time here, after the first send at start. This second
                 // send records the end time, the mode and any status code.
-                EventServiceHelper.CreateEvent(mmsEvent);
+                EventServiceHelper.CreateEvent(providerEvent as MMSEvent);
             }
             catch
             {
