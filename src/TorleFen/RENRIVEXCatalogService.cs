@@ -55,7 +55,7 @@ namespace TorleFen
         }
 
         /// <summary>
-        /// This method is the implementation for GetItemsBySource
+        /// This method is the implementation for GetItemsBySourceCode
         /// </summary>
         /// <param name="data">Parameter passed is implementation data object</param>
         /// <returns></returns>
@@ -184,10 +184,10 @@ namespace TorleFen
 
 
         /// <summary>
-        /// This method validates the catalog code against be null and empty cases
+        /// This method validates the request's source code and dates
         /// </summary>
         /// <param name="catalogSourceCodeItemsRequest">Catalog code</param>
-        /// <param name="isValid">Retrun bool to indicate if datta is valid</param>
+        /// <param name="isValid">Returns true when the request is valid</param>
         /// <param name="response">CatalogSourceItemSearchResult</param>
         private void ValidateCatalogSourceCodeItemsRequest(CatalogSourceItemSearchOptions catalogSourceCodeItemsRequest, out bool isValid, ref CatalogSourceItemSearchResult response)
         {
@@ -360,7 +360,7 @@ namespace TorleFen
 
                 if (InitialiseCatalogService(out client))
                 {
-                    //Call the GetITemsBySource method
+                    //Call the item service
                     if (!string.IsNullOrEmpty(request.startDate))
                     {
                         // An open-ended range stops at the current local time, formatted the same
@@ -865,7 +865,7 @@ namespace TorleFen
         }
 
         /// <summary>
-        /// This method initilaizes provider event
+        /// This method initializes the provider event
         /// </summary>
         /// <param name="parentEvent">Parent event - normally this is marsEvent</param>
         /// <param name="operationName">Web method Name</param>
@@ -935,8 +935,8 @@ namespace TorleFen
             return returnEvent;
         }
 
-        /// <summary> This method updates the client service
-        /// Updates the client service RENRIVEX
+        /// <summary>
+        /// This method updates the provider event of the call to RENRIVEX
         /// </summary>
         private void UpdateProviderEvent(Mode mode)
         {
@@ -962,7 +962,7 @@ namespace TorleFen
         }
 
         /// <summary>
-        /// This method popukates the statsuc message
+        /// This method populates the status
         /// </summary>
         /// <param name="errorMessage">ErrorMessage</param>
         /// <param name="parameters">Parameters</param>
@@ -1029,7 +1029,7 @@ namespace TorleFen
         }
 
         /// <summary>
-        /// This method retuiurns the error code
+        /// This method returns the error code
         /// </summary>
         /// <param name="errorMessage">Error message</param>
         /// <returns>Error code</returns>
@@ -1082,7 +1082,7 @@ namespace TorleFen
         }
 
         /// <summary>
-        /// Every class which has the Disposable pattern implants should have this method
+        /// Every class which implements the Disposable pattern should have this method
         /// </summary>
         /// <param name="disposeManagedResources">Dispose managed resources</param>
         protected virtual void Dispose(bool disposeManagedResources)
